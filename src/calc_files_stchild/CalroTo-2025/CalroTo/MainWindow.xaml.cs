@@ -652,8 +652,6 @@ namespace CalroTo
                 step9McAdjNIHFather.Text = "0.00";
                 step9McNihAllowableCreditFather.Text = "0.00";
                 step9MtNotInHomeCreditFather.Text = "0.00";
-                step9MtNotInHomeCreditMother.Text = "0.00";
-                step9McNihAllowableCreditMother.Text = "0.00";
             }
             if (step9MtNotInHomeCreditMother.Text.Trim() != "")
                 step9MtNotInHomeCreditMother.Text = Math.Round(Convert.ToDecimal(step9MtNotInHomeCreditMother.Text), 2).ToString();
