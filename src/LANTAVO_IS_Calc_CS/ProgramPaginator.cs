@@ -39,8 +39,6 @@ namespace CalroTo
             var slice = new VisualBrush(element)
             {
                 Stretch = Stretch.None,
-                AlignmentX = AlignmentX.Left,
-                AlignmentY = AlignmentY.Top,
                 ViewboxUnits = BrushMappingMode.Absolute,
                 Viewbox = new Rect(0, pageNumber * PageSize.Height, PageSize.Width, PageSize.Height)
             };
