@@ -19,7 +19,7 @@ namespace CalroTo
 
             // Assure the insurance and medical costs/childcare responsibility are specified for parent/caretakers specified,
             // but not for people NOT specified earlier
-            if ((((mother.Text == "") && ((Convert.ToDouble(step6HealthInsuMother.Text) > 0) || (Convert.ToDouble(step6RecurUnInsurMother.Text) > 0) || (Convert.ToDouble(step6WorkRelatedCareMother.Text) > 0))) || ((father.Text == "") && ((Convert.ToDouble(step6HealthInsuFather.Text) > 0) || (Convert.ToDouble(step6RecurUnInsurFather.Text) > 0) || (Convert.ToDouble(step6WorkRelatedCareFather.Text) > 0))) || ((nonParentCareTaker.Text == "") && ((Convert.ToDouble(step6HealthInsuCareTaker.Text) > 0) || (Convert.ToDouble(step6RecurUnInsurCareTaker.Text) > 0) || (Convert.ToDouble(step6WorkRelatedCareCareTaker.Text) > 0)))))
+            if ((((mother.Text == "") && ((toNumber(step6HealthInsuMother.Text) > 0) || (toNumber(step6RecurUnInsurMother.Text) > 0) || (toNumber(step6WorkRelatedCareMother.Text) > 0))) || ((father.Text == "") && ((toNumber(step6HealthInsuFather.Text) > 0) || (toNumber(step6RecurUnInsurFather.Text) > 0) || (toNumber(step6WorkRelatedCareFather.Text) > 0))) || ((nonParentCareTaker.Text == "") && ((toNumber(step6HealthInsuCareTaker.Text) > 0) || (toNumber(step6RecurUnInsurCareTaker.Text) > 0) || (toNumber(step6WorkRelatedCareCareTaker.Text) > 0)))))
                 HelpWindow6.Text = "Please only enter expense amounts for parents/caretakers listed in Step 1...";
 
             if (HelpWindow6.Text == "Text will appear here to assist you")
@@ -90,7 +90,7 @@ namespace CalroTo
             if (!validateNumeric(step8DeviationAmtMother.Text)) HelpWindow8.Text = "Recurring medical expenses and/or deviation amounts must be numeric values...also, no commas please...";
             if (!validateNumeric(step8DeviationAmtFather.Text)) HelpWindow8.Text = "Recurring medical expenses and/or deviation amounts must be numeric values...also, no commas please...";
             // Assure description is listed if deviation is greater than $0
-            if ((Convert.ToDouble(step8DeviationAmtMother.Text) != 0) || (Convert.ToDouble(step8DeviationAmtFather.Text) != 0))
+            if ((toNumber(step8DeviationAmtMother.Text) != 0) || (toNumber(step8DeviationAmtFather.Text) != 0))
             {
                 if (step8Decription.Text == "") HelpWindow8.Text = "Please provide a brief explanation of the deviation(s)...";
             }
