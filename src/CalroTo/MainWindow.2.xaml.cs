@@ -62,7 +62,7 @@ namespace CalroTo
         }
         private void tcsesCaseNum_LostFocus(object sender, RoutedEventArgs e)
         {
-            if(validateInteger(tcsesCaseNum.Text))
+            if(validateInteger(tcsesCaseNum.Text)||tcsesCaseNum.Text == "")
             {
                 Tab2.Focusable=true;
                 HelpWindow1.Text="Click any underlined phrase for help with a particular item";

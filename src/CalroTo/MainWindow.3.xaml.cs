@@ -409,7 +409,7 @@ namespace CalroTo
                         step9MtAddexpMother.Text = tempval.ToString();
                     }
                     else {
-                        step9MtAddexpMother.Text = totMomx.ToString();
+                        step9MtAddexpMother.Text = carex.ToString();
                     }
                 }
                 if (father.Text != "" && mother.Text != "" && nonParentCareTaker.Text != "") {

@@ -420,7 +420,7 @@ namespace CalroTo
                         tempval = Convert.ToDecimal(dt.Rows[rowval][0]);
                         rowval += 1;
                     }
-                    rowval = rowval - 1;
+                    rowval = Math.Max(rowval - 1, 0);
                     holdit = Convert.ToDecimal(dt.Rows[rowval][num]);
                     tempfind = num;
                     step9MctcsoMother.Text = holdit.ToString("0.00");
@@ -478,7 +478,7 @@ namespace CalroTo
                         tempval = Convert.ToDecimal(dt.Rows[rowval][0]);
                         rowval += 1;
                     }
-                    rowval = rowval - 1;
+                    rowval = Math.Max(rowval - 1, 0);
                     holdit = 0;
                     holdit = Convert.ToDecimal(dt.Rows[rowval][not]);
                     tempfind = not;
@@ -539,7 +539,7 @@ namespace CalroTo
                         tempval = Convert.ToDecimal(dt.Rows[rowval][0]);
                         rowval += 1;
                     }
-                    rowval = rowval - 1;
+                    rowval = Math.Max(rowval - 1, 0);
                     holdit = Convert.ToDecimal(0);
                     holdit = Convert.ToDecimal(dt.Rows[rowval][nim]);
                     tempfind = nim;
@@ -607,7 +607,7 @@ namespace CalroTo
                         tempval = Convert.ToDecimal(dt.Rows[rowval][0]);
                         rowval += 1;
                     }
-                    rowval = rowval - 1;
+                    rowval = Math.Max(rowval - 1, 0);
                     holdit = 0;
                     holdit = Convert.ToDecimal(dt.Rows[rowval][nno]);
 
