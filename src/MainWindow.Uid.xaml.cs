@@ -5,7 +5,7 @@ using System.Windows;
 namespace CalroTo
 {
     /// <summary>
-    /// The controls of MainWindow.xaml carry x:Uid, not x:Name: their fields are declared in CalroTo/MainWindow.xaml.cs
+    /// The controls of MainWindow.xaml carry x:Uid, not x:Name: their fields are declared in MainWindow.Controls.xaml.cs
     /// </summary>
     public partial class MainWindow : Window
     {
