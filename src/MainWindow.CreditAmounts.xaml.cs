@@ -10,157 +10,157 @@ namespace CalroTo
 
     public partial class MainWindow : Window
     {
-        private decimal hiincome()  //calculate the highest gross income
+        private decimal highincomecredit()  //schedule amount for the credit parent's income above the top of the schedule
         {
-            Decimal Z41 = 0;
+            Decimal abovetop = 0;
 
-            if (findit == "A")
+            if (creditparent == "A")
             {
-                Z41 = Convert.ToDecimal(step9McGrossIncomeMother.Text) - 28250;
+                abovetop = Convert.ToDecimal(step9McGrossIncomeMother.Text) - 28250;
             }
-            if (findit == "B")
+            if (creditparent == "B")
             {
-                Z41 = Convert.ToDecimal(step9McGrossIncomeFather.Text) - 28250;
-            }
-
-            double tempD41 = 0;
-            int tempE41 = 0;
-            if (tempfind == 1)
-            {
-                tempD41 = 0.0681;
-                tempE41 = 2231;
-            }
-            if (tempfind == 2)
-            {
-                tempD41 = 0.0722;
-                tempE41 = 2803;
-            }
-            if (tempfind == 3)
-            {
-                tempD41 = 0.0777;
-                tempE41 = 2954;
-            }
-            if (tempfind == 4)
-            {
-                tempD41 = 0.0805;
-                tempE41 = 3294;
-            }
-            if (tempfind == 5)
-            {
-                tempD41 = 0.0866;
-                tempE41 = 3624;
+                abovetop = Convert.ToDecimal(step9McGrossIncomeFather.Text) - 28250;
             }
 
-            Decimal tempX41 = decimal.Multiply(Z41, Convert.ToDecimal(tempD41));
-            Decimal DZ43 = decimal.Add(tempX41, tempE41);
+            double percent = 0;
+            int flatrate = 0;
+            if (creditchildren == 1)
+            {
+                percent = 0.0681;
+                flatrate = 2231;
+            }
+            if (creditchildren == 2)
+            {
+                percent = 0.0722;
+                flatrate = 2803;
+            }
+            if (creditchildren == 3)
+            {
+                percent = 0.0777;
+                flatrate = 2954;
+            }
+            if (creditchildren == 4)
+            {
+                percent = 0.0805;
+                flatrate = 3294;
+            }
+            if (creditchildren == 5)
+            {
+                percent = 0.0866;
+                flatrate = 3624;
+            }
 
-            return Math.Round(DZ43, 2);
+            Decimal calcpercent = decimal.Multiply(abovetop, Convert.ToDecimal(percent));
+            Decimal cprplusrate = decimal.Add(calcpercent, flatrate);
+
+            return Math.Round(cprplusrate, 2);
 
         }
 
         private double credcap()    //calculate credit cap
         {
-            Decimal DG39 = Convert.ToDecimal(step9MtInHomeCreditMother.Text);
-            Decimal EG39 = Convert.ToDecimal(step9MtInHomeCreditFather.Text);
-            Decimal DG44 = Convert.ToDecimal(step9MtNotInHomeCreditMother.Text);
-            Decimal EG44 = Convert.ToDecimal(step9MtNotInHomeCreditFather.Text);
+            Decimal ihcreditmother = Convert.ToDecimal(step9MtInHomeCreditMother.Text);
+            Decimal ihcreditfather = Convert.ToDecimal(step9MtInHomeCreditFather.Text);
+            Decimal nihcreditmother = Convert.ToDecimal(step9MtNotInHomeCreditMother.Text);
+            Decimal nihcreditfather = Convert.ToDecimal(step9MtNotInHomeCreditFather.Text);
             double CCAP = 0;
-            Decimal DX34 = Convert.ToDecimal(step9McGrossIncomeMother.Text);
-            Decimal EX34 = Convert.ToDecimal(step9McGrossIncomeFather.Text);
+            Decimal grossmother = Convert.ToDecimal(step9McGrossIncomeMother.Text);
+            Decimal grossfather = Convert.ToDecimal(step9McGrossIncomeFather.Text);
 
-            if (findit == "A" && DX34 > 10000)
+            if (creditparent == "A" && grossmother > 10000)
             {
-                if (amttemp == "IH")
+                if (credittype == "IH")
                 {
-                    if (tempfind == 1 && DG39 >= 1575)
+                    if (creditchildren == 1 && ihcreditmother >= 1575)
                     {
                         CCAP = 2100;
                     }
-                    if (tempfind == 2 && DG39 >= 2400)
+                    if (creditchildren == 2 && ihcreditmother >= 2400)
                     {
                         CCAP = 3200;
                     }
-                    if (tempfind == 3 && DG39 >= 3075)
+                    if (creditchildren == 3 && ihcreditmother >= 3075)
                     {
                         CCAP = 4100;
                     }
-                    if (tempfind == 4 && DG39 >= 3450)
+                    if (creditchildren == 4 && ihcreditmother >= 3450)
                     {
                         CCAP = 4600;
                     }
-                    if (tempfind == 5 && DG39 >= 3750)
+                    if (creditchildren == 5 && ihcreditmother >= 3750)
                     {
                         CCAP = 5000;
                     }
                 }
-                if (amttemp == "NIH")
+                if (credittype == "NIH")
                 {
-                    if (tempfind == 1 && DG44 >= 1575)
+                    if (creditchildren == 1 && nihcreditmother >= 1575)
                     {
                         CCAP = 2100;
                     }
-                    if (tempfind == 2 && DG44 >= 2400)
+                    if (creditchildren == 2 && nihcreditmother >= 2400)
                     {
                         CCAP = 3200;
                     }
-                    if (tempfind == 3 && DG44 >= 3075)
+                    if (creditchildren == 3 && nihcreditmother >= 3075)
                     {
                         CCAP = 4100;
                     }
-                    if (tempfind == 4 && DG44 >= 3450)
+                    if (creditchildren == 4 && nihcreditmother >= 3450)
                     {
                         CCAP = 4600;
                     }
-                    if (tempfind == 5 && DG44 >= 3750)
+                    if (creditchildren == 5 && nihcreditmother >= 3750)
                     {
                         CCAP = 5000;
                     }
                 }
             }
-            if (findit == "B" && EX34 > 10000)
+            if (creditparent == "B" && grossfather > 10000)
             {
-                if (amttemp == "IH")
+                if (credittype == "IH")
                 {
-                    if (tempfind == 1 && EG39 >= 1575)
+                    if (creditchildren == 1 && ihcreditfather >= 1575)
                     {
                         CCAP = 2100;
                     }
-                    if (tempfind == 2 && EG39 >= 2400)
+                    if (creditchildren == 2 && ihcreditfather >= 2400)
                     {
                         CCAP = 3200;
                     }
-                    if (tempfind == 3 && EG39 >= 3075)
+                    if (creditchildren == 3 && ihcreditfather >= 3075)
                     {
                         CCAP = 4100;
                     }
-                    if (tempfind == 4 && EG39 >= 3450)
+                    if (creditchildren == 4 && ihcreditfather >= 3450)
                     {
                         CCAP = 4600;
                     }
-                    if (tempfind == 5 && EG39 >= 3750)
+                    if (creditchildren == 5 && ihcreditfather >= 3750)
                     {
                         CCAP = 5000;
                     }
                 }
-                if (amttemp == "NIH")
+                if (credittype == "NIH")
                 {
-                    if (tempfind == 1 && EG44 >= 1575)
+                    if (creditchildren == 1 && nihcreditfather >= 1575)
                     {
                         CCAP = 2100;
                     }
-                    if (tempfind == 2 && EG44 >= 2400)
+                    if (creditchildren == 2 && nihcreditfather >= 2400)
                     {
                         CCAP = 3200;
                     }
-                    if (tempfind == 3 && EG44 >= 3075)
+                    if (creditchildren == 3 && nihcreditfather >= 3075)
                     {
                         CCAP = 4100;
                     }
-                    if (tempfind == 4 && EG44 >= 3450)
+                    if (creditchildren == 4 && nihcreditfather >= 3450)
                     {
                         CCAP = 4600;
                     }
-                    if (tempfind == 5 && EG44 >= 3750)
+                    if (creditchildren == 5 && nihcreditfather >= 3750)
                     {
                         CCAP = 5000;
                     }

@@ -13,142 +13,52 @@ namespace CalroTo
     {
         private void daycheck()
         {
-            String ncp = nonParentCareTaker.Text, mhp = mother.Text, fhp = father.Text;
-            int temp;
-            if (!Int32.TryParse(step9Mtdm1.Text, out temp))
-                temp = 0;
-            int temp2;
-            if (!Int32.TryParse(step9Mtdm2.Text, out temp2))
-                temp2 = 0;
-            int temp3;
-            if (!Int32.TryParse(step9Mtdm3.Text, out temp3))
-                temp3 = 0;
-            int temp4;
-            if (!Int32.TryParse(step9Mtdm4.Text, out temp4))
-                temp4 = 0;
-            int temp5;
-            if (!Int32.TryParse(step9Mtdm5.Text, out temp5))
-                temp5 = 0;
-            int temp6;
-            if (!Int32.TryParse(step9Mtdm6.Text, out temp6))
-                temp6 = 0;
-            int temp7;
-            if (!Int32.TryParse(step9Mtdm7.Text, out temp7))
-                temp7 = 0;
-            int temp8;
-            if (!Int32.TryParse(step9Mtdm8.Text, out temp8))
-                temp8 = 0;
-            int temp9;
-            if (!Int32.TryParse(step9Mtdm9.Text, out temp9))
-                temp9 = 0;
-            int temp10;
-            if (!Int32.TryParse(step9Mtdm10.Text, out temp10))
-                temp10 = 0;
-            int temp11;
-            if (!Int32.TryParse(step9Mtdf1.Text, out temp11))
-                temp11 = 0;
-            int temp12;
-            if (!Int32.TryParse(step9Mtdf2.Text, out temp12))
-                temp12 = 0;
-            int temp13;
-            if (!Int32.TryParse(step9Mtdf3.Text, out temp13))
-                temp13 = 0;
-            int temp14;
-            if (!Int32.TryParse(step9Mtdf4.Text, out temp14))
-                temp14 = 0;
-            int temp15;
-            if (!Int32.TryParse(step9Mtdf5.Text, out temp15))
-                temp15 = 0;
-            int temp16;
-            if (!Int32.TryParse(step9Mtdf6.Text, out temp16))
-                temp16 = 0;
-            int temp17;
-            if (!Int32.TryParse(step9Mtdf7.Text, out temp17))
-                temp17 = 0;
-            int temp18;
-            if (!Int32.TryParse(step9Mtdf8.Text, out temp18))
-                temp18 = 0;
-            int temp19;
-            if (!Int32.TryParse(step9Mtdf9.Text, out temp19))
-                temp19 = 0;
-            int temp20;
-            if (!Int32.TryParse(step9Mtdf10.Text, out temp20))
-                temp20 = 0;
-            int temp21;
-            if (!Int32.TryParse(step9Mtdct1.Text, out temp21))
-                temp21 = 0;
-            int temp22;
-            if (!Int32.TryParse(step9Mtdct2.Text, out temp22))
-                temp22 = 0;
-            int temp23;
-            if (!Int32.TryParse(step9Mtdct3.Text, out temp23))
-                temp23 = 0;
-            int temp24;
-            if (!Int32.TryParse(step9Mtdct4.Text, out temp24))
-                temp24 = 0;
-            int temp25;
-            if (!Int32.TryParse(step9Mtdct5.Text, out temp25))
-                temp25 = 0;
-            int temp26;
-            if (!Int32.TryParse(step9Mtdct6.Text, out temp26))
-                temp26 = 0;
-            int temp27;
-            if (!Int32.TryParse(step9Mtdct7.Text, out temp27))
-                temp27 = 0;
-            int temp28;
-            if (!Int32.TryParse(step9Mtdct8.Text, out temp28))
-                temp28 = 0;
-            int temp29;
-            if (!Int32.TryParse(step9Mtdct9.Text, out temp29))
-                temp29 = 0;
-            int temp30;
-            if (!Int32.TryParse(step9Mtdct10.Text, out temp30))
-                temp30 = 0;
-            String momp = "", carep = "", dadp = "",
-                    mothertemp = "", fathertemp = "", midp = "", fidp = "";
-            String[] mtoh = { step9Mtdm1.Text, step9Mtdm2.Text, step9Mtdm3.Text, step9Mtdm4.Text, step9Mtdm5.Text, step9Mtdm6.Text, step9Mtdm7.Text, step9Mtdm8.Text, step9Mtdm9.Text, step9Mtdm10.Text };
-            String[] mtth = { step9Mtdf1.Text, step9Mtdf2.Text, step9Mtdf3.Text, step9Mtdf4.Text, step9Mtdf5.Text, step9Mtdf6.Text, step9Mtdf7.Text, step9Mtdf8.Text, step9Mtdf9.Text, step9Mtdf10.Text };
-            String[] mttz = { step9Mtdct1.Text, step9Mtdct2.Text, step9Mtdct3.Text, step9Mtdct4.Text, step9Mtdct5.Text, step9Mtdct6.Text, step9Mtdct7.Text, step9Mtdct8.Text, step9Mtdct9.Text, step9Mtdct10.Text };
+            String caretakername = nonParentCareTaker.Text, momname = mother.Text, dadname = father.Text;
+            String fatherprp = "", caretakerprp = "", motherprp = "",
+                    motherarp = "", fatherarp = "", mothersplit = "", fathersplit = "";
+            String[] momdaylist = { step9Mtdm1.Text, step9Mtdm2.Text, step9Mtdm3.Text, step9Mtdm4.Text, step9Mtdm5.Text, step9Mtdm6.Text, step9Mtdm7.Text, step9Mtdm8.Text, step9Mtdm9.Text, step9Mtdm10.Text };
+            String[] daddaylist = { step9Mtdf1.Text, step9Mtdf2.Text, step9Mtdf3.Text, step9Mtdf4.Text, step9Mtdf5.Text, step9Mtdf6.Text, step9Mtdf7.Text, step9Mtdf8.Text, step9Mtdf9.Text, step9Mtdf10.Text };
+            String[] caretakerdaylist = { step9Mtdct1.Text, step9Mtdct2.Text, step9Mtdct3.Text, step9Mtdct4.Text, step9Mtdct5.Text, step9Mtdct6.Text, step9Mtdct7.Text, step9Mtdct8.Text, step9Mtdct9.Text, step9Mtdct10.Text };
             int i;
-            if (ncp != "")
+            if (caretakername != "")
             {
-                carep = "X";
-                if (mhp != "")
+                caretakerprp = "X";
+                if (momname != "")
                 {
-                    mothertemp = "X";
+                    motherarp = "X";
                 }
-                if (fhp != "")
+                if (dadname != "")
                 {
-                    fathertemp = "X";
+                    fatherarp = "X";
                 }
-                for (i = 0; i < (mttz.Length); i++)
+                for (i = 0; i < (caretakerdaylist.Length); i++)
                 {
                     //IF CHILDREN ARE MOVING TO NCP THEN PARENTS NEED 100% NIGHTS TO GET DAYS.
-                    if (mttz[i] != "")
+                    if (caretakerdaylist[i] != "")
                     {
                         //ONCE IT IS DETERMINED THAT THE TIMESHARING PLAN HAS NC THEN I CAN TALLY UP NO. OF CHILDREN IN NC PER PARENT
                         totalchild += 1;
                     }
-                    if (mtoh[i] != "")
+                    if (momdaylist[i] != "")
                     {
                         momchild += 1;
                         //HELPS PARENTS THAT HAVE MORE THAN 1 CYCLE IN 14 DAYS
                         //IF IT EQUALS 182.5 DO NOTHING BUT FIND OUT NUMBER OF 182.5 DAYS
                         ///IN THEORY YOU CAN'T HAVE MORE THAN ONE CHILD w/ 182.5 DAYS BUT TO RETURN AN INTEGER OR
                         ///KEEP UP W/ CHILDREN OF 182.5 IN INCASE OF SPLIT CUST. CAN HAVE 182.5 FOR SEPARATE CHILDREN.
-                        if (mtoh[i] != "182.5") //REGULAR CALCULATION FOR NON 182.5 DAYS
+                        if (momdaylist[i] != "182.5") //REGULAR CALCULATION FOR NON 182.5 DAYS
                         {
-                            momdays = Convert.ToDecimal(mtoh[i]) + momdays;
+                            momdays = Convert.ToDecimal(momdaylist[i]) + momdays;
                         }
                         else
                             momequal++;
                     }
-                    if (mtth[i] != "")
+                    if (daddaylist[i] != "")
                     {
                         dadchild += 1;
-                        if (mtth[i] != "182.5")
+                        if (daddaylist[i] != "182.5")
                         {
-                            daddays = Convert.ToDecimal(mtth[i]) + daddays;
+                            daddays = Convert.ToDecimal(daddaylist[i]) + daddays;
                         }
                         else
                             dadequal++;
@@ -157,25 +67,25 @@ namespace CalroTo
             }
             else
             {
-                for (i = 0; i < (mtoh.Length); i++)
+                for (i = 0; i < (momdaylist.Length); i++)
                 {
-                    if (mtoh[i] != "" && mtoh[i] != "182.5" && mtth[i] != "")
+                    if (momdaylist[i] != "" && momdaylist[i] != "182.5" && daddaylist[i] != "")
                     {
-                        if (Convert.ToDecimal(mtoh[i]) > Convert.ToDecimal(mtth[i]))
+                        if (Convert.ToDecimal(momdaylist[i]) > Convert.ToDecimal(daddaylist[i]))
                         {
                             dadchild += 1;
-                            daddays += Convert.ToDecimal(mtth[i]);
+                            daddays += Convert.ToDecimal(daddaylist[i]);
                         }
                         else
                         {
                             momchild += 1;
-                            momdays += Convert.ToDecimal(mtoh[i]);
+                            momdays += Convert.ToDecimal(momdaylist[i]);
                         }
                     }
                 }
-                for (i = 0; i < (mtoh.Length); i++)
+                for (i = 0; i < (momdaylist.Length); i++)
                 {
-                    if (mtoh[i] == "182.5")
+                    if (momdaylist[i] == "182.5")
                     {
                         if (momchild == 0 || (momchild != 0 && dadchild != 0))
                         {
@@ -190,56 +100,56 @@ namespace CalroTo
                     }
                 }
             }
-            if (ncp == "")
+            if (caretakername == "")
             {
                 if (momchild > 0 && dadchild > 0)
                 {
                     if (dadchild > 0)
                     {
-                        midp = "X"; fidp = "X";
+                        mothersplit = "X"; fathersplit = "X";
                     }
                     else
                     {
-                        momp = "X"; mothertemp = "X";
+                        fatherprp = "X"; motherarp = "X";
                     }
                 }
                 else if (momchild < dadchild)
                 {
-                    dadp = "X"; fathertemp = "X";
+                    motherprp = "X"; fatherarp = "X";
                 }
                 else
-                { momp = "X"; mothertemp = "X"; }
+                { fatherprp = "X"; motherarp = "X"; }
             }
             //CONSIDERING THE GROUNDRULES THE CHILDREN ARE SPLIT BY EVEN ONLY UNDER THE FOLLOWING CIRCUMSTANCES WHICH IS A 182.5 ONLY NO NIGHTS
-            if (dadp == "X" || midp == "X")
+            if (motherprp == "X" || mothersplit == "X")
             {
                 if (dadequal != 0 || momequal != 0)
                 {
                     //IF DAD IS PRIMARY THEN DAD WOULD HAVE MORE NO. OF CHILDREN WHICH IS 182.5  MOM WOULD HAVE FEWER CHILDREN BY COMPARISON
-                    daddays += (Convert.ToDecimal(182.5) * dadequal);
+                    daddays += (182.5m * dadequal);
                 }
             }
-            if (momp == "X")
+            if (fatherprp == "X")
             {
                 if (dadequal != 0 || momequal != 0)
                 {
-                    momdays += (Convert.ToDecimal(182.5) * momequal);
+                    momdays += (182.5m * momequal);
                 }
             }
-            step9MtMotherPrp.Text = dadp;//PRIMARY PARENT CALCULATIONS
-            step9MtCareTakerPrp.Text = carep;
-            step9MtFatherPrp.Text = momp;
-            step9MtMotherArp.Text = mothertemp;
-            step9MtFatherArp.Text = fathertemp;
-            step9MtMotherSplit.Text = midp;
-            step9MtFatherSplit.Text = fidp;
-            step9McMotherPrp.Text = dadp;
-            step9McCareTakerPrp.Text = carep;
-            step9McFatherPrp.Text = momp;
-            step9McMotherArp.Text = mothertemp;
-            step9McFatherArp.Text = fathertemp;
-            step9McMotherSplit.Text = midp;
-            step9McFatherSplit.Text = fidp;
+            step9MtMotherPrp.Text = motherprp;//PRIMARY PARENT CALCULATIONS
+            step9MtCareTakerPrp.Text = caretakerprp;
+            step9MtFatherPrp.Text = fatherprp;
+            step9MtMotherArp.Text = motherarp;
+            step9MtFatherArp.Text = fatherarp;
+            step9MtMotherSplit.Text = mothersplit;
+            step9MtFatherSplit.Text = fathersplit;
+            step9McMotherPrp.Text = motherprp;
+            step9McCareTakerPrp.Text = caretakerprp;
+            step9McFatherPrp.Text = fatherprp;
+            step9McMotherArp.Text = motherarp;
+            step9McFatherArp.Text = fatherarp;
+            step9McMotherSplit.Text = mothersplit;
+            step9McFatherSplit.Text = fathersplit;
 
             step9MtMotherAvgDays.Text = "0";
             step9MtFatherAvgDays.Text = "0";
@@ -276,43 +186,37 @@ namespace CalroTo
 
             step9McGrossIncomeMother.Text = (Math.Round(Convert.ToDecimal(motherIncome.Text), 2) - Math.Round(Convert.ToDecimal(motherSelfTax.Text), 2)).ToString("0.00");
             step9McGrossIncomeFather.Text = (Math.Round(Convert.ToDecimal(fatherIncome.Text), 2) - Math.Round(Convert.ToDecimal(fatherSelfTax.Text), 2)).ToString("0.00");
-            decimal motherMedT = Math.Round(Convert.ToDecimal(motherIncome.Text), 2) - Math.Round(Convert.ToDecimal(motherSelfTax.Text), 2) + Math.Round(Convert.ToDecimal(motherFederalBenefit.Text), 2);
-            decimal fatherMedT = Math.Round(Convert.ToDecimal(fatherIncome.Text), 2) - Math.Round(Convert.ToDecimal(fatherSelfTax.Text), 2) + Math.Round(Convert.ToDecimal(fatherFederalBenefit.Text), 2);
 
-            decimal medT1 = Math.Round(Convert.ToDecimal(motherIncome.Text), 2) - Math.Round(Convert.ToDecimal(motherSelfTax.Text), 2);
-            decimal medT = Math.Round(Convert.ToDecimal(fatherIncome.Text), 2) - Math.Round(Convert.ToDecimal(fatherSelfTax.Text), 2);
+            decimal momgross = Math.Round(Convert.ToDecimal(motherIncome.Text), 2) - Math.Round(Convert.ToDecimal(motherSelfTax.Text), 2);
+            decimal dadgross = Math.Round(Convert.ToDecimal(fatherIncome.Text), 2) - Math.Round(Convert.ToDecimal(fatherSelfTax.Text), 2);
 
-            int tim = 0, toc = 0, nim = 0, noc = 0;
-            String[] noih = { step4ChM1.Text, step4ChM2.Text, step4ChM3.Text, step4ChM4.Text, step4ChM5.Text, step4ChM6.Text, step4ChM7.Text, step4ChM8.Text, step4ChM9.Text, step4ChM10.Text }; //child is in home
-            String[] noihd = { step5ChM1.Text, step5ChM2.Text, step5ChM3.Text, step5ChM4.Text, step5ChM5.Text, step5ChM6.Text, step5ChM7.Text, step5ChM8.Text, step5ChM9.Text, step5ChM10.Text }; //child is not in homec
-            String[] toih = { step4ChF1.Text, step4ChF2.Text, step4ChF3.Text, step4ChF4.Text, step4ChF5.Text, step4ChF6.Text, step4ChF7.Text, step4ChF8.Text, step4ChF9.Text, step4ChF10.Text }; //child is in home
-            String[] toihd = { step5ChF1.Text, step5ChF2.Text, step5ChF3.Text, step5ChF4.Text, step5ChF5.Text, step5ChF6.Text, step5ChF7.Text, step5ChF8.Text, step5ChF9.Text, step5ChF10.Text }; //child is not in homec
-            for (i = 0; i < (noih.Length); i++)
+            int momih = 0, dadih = 0, momnih = 0, dadnih = 0;
+            String[] momihchildren = { step4ChM1.Text, step4ChM2.Text, step4ChM3.Text, step4ChM4.Text, step4ChM5.Text, step4ChM6.Text, step4ChM7.Text, step4ChM8.Text, step4ChM9.Text, step4ChM10.Text }; //child is in home
+            String[] momnihchildren = { step5ChM1.Text, step5ChM2.Text, step5ChM3.Text, step5ChM4.Text, step5ChM5.Text, step5ChM6.Text, step5ChM7.Text, step5ChM8.Text, step5ChM9.Text, step5ChM10.Text }; //child is not in homec
+            String[] dadihchildren = { step4ChF1.Text, step4ChF2.Text, step4ChF3.Text, step4ChF4.Text, step4ChF5.Text, step4ChF6.Text, step4ChF7.Text, step4ChF8.Text, step4ChF9.Text, step4ChF10.Text }; //child is in home
+            String[] dadnihchildren = { step5ChF1.Text, step5ChF2.Text, step5ChF3.Text, step5ChF4.Text, step5ChF5.Text, step5ChF6.Text, step5ChF7.Text, step5ChF8.Text, step5ChF9.Text, step5ChF10.Text }; //child is not in homec
+            for (i = 0; i < (momihchildren.Length); i++)
             {
-                if (noih[i] != "")
-                    tim = tim + 1;//this is for moms inhome children
+                if (momihchildren[i] != "")
+                    momih = momih + 1;//this is for moms inhome children
             }
-            for (i = 0; i < (noihd.Length); i++)
+            for (i = 0; i < (momnihchildren.Length); i++)
             {
-                if (noihd[i] != "")
-                    nim = nim + 1;//this is for moms not in home
+                if (momnihchildren[i] != "")
+                    momnih = momnih + 1;//this is for moms not in home
             }
-            for (i = 0; i < (toih.Length); i++)
+            for (i = 0; i < (dadihchildren.Length); i++)
             {
-                if (toih[i] != "")
-                    toc = toc + 1;//this is for dads in home
+                if (dadihchildren[i] != "")
+                    dadih = dadih + 1;//this is for dads in home
             }
-            for (i = 0; i < (toihd.Length); i++)
+            for (i = 0; i < (dadnihchildren.Length); i++)
             {
-                if (toihd[i] != "")
-                    noc = noc + 1;//this is for dads not in home
+                if (dadnihchildren[i] != "")
+                    dadnih = dadnih + 1;//this is for dads not in home
             }
-            int num = tim;
-            int not = toc;
-            int nnm = nim;
-            int nno = noc;
-            decimal dods = Math.Round(Convert.ToDecimal(step5Mdms.Text), 2);
-            decimal dons = Math.Round(Convert.ToDecimal(step5Fdms.Text), 2);
+            decimal momdocsupport = Math.Round(Convert.ToDecimal(step5Mdms.Text), 2);
+            decimal daddocsupport = Math.Round(Convert.ToDecimal(step5Fdms.Text), 2);
             step9IHC1Mom.Text = step4ChM1.Text;
             step9IHC2Mom.Text = step4ChM2.Text;
             step9IHC3Mom.Text = step4ChM3.Text;
@@ -395,25 +299,25 @@ namespace CalroTo
             step9NIHDB10Dad.Text = step5DF10.Text;
             //WHOLE NEW WORLD is In Home Credit
             System.Data.DataTable dt = Schedule();
-            if (tim > 0)
+            if (momih > 0)
             {
                 rowval = 0;
                 tempval = 0;
                 findval = 0;
-                findval = medT1;
+                findval = momgross;
 
 
-                step9McInHomeQualChildMother.Text = "# " + tim.ToString();
+                step9McInHomeQualChildMother.Text = "# " + momih.ToString();
 
-                if (num > 5)
+                if (momih > 5)
                 {
-                    num = 5;
+                    momih = 5;
                     step9McInHomePlus.Text = "5+ Children";
                 }
                 if (findval != 0)
                 {
-                    findit = "A";
-                    amttemp = "IH";
+                    creditparent = "A";
+                    credittype = "IH";
 
                     while (tempval != 28250 && tempval < findval)
                     {
@@ -421,31 +325,31 @@ namespace CalroTo
                         rowval += 1;
                     }
                     rowval = Math.Max(rowval - 1, 0);
-                    holdit = Convert.ToDecimal(dt.Rows[rowval][num]);
-                    tempfind = num;
+                    holdit = Convert.ToDecimal(dt.Rows[rowval][momih]);
+                    creditchildren = momih;
                     step9MctcsoMother.Text = holdit.ToString("0.00");
-                    if(medT1 < 0)
+                    if(momgross < 0)
                     {
                         holdit = 0;
                     }
-                    holdit = holdit * Convert.ToDecimal(.75);
+                    holdit = holdit * 0.75m;
                     step9McadjtcsoMother.Text = Math.Round(holdit, 2).ToString();
                     step9MtInHomeCreditMother.Text = Math.Round(holdit, 2).ToString();
                 }
-                if (medT1 > 28250)
+                if (momgross > 28250)
                 {
-                    decimal h = hiincome();//bascially plugs in rowval 0 col 1 while holding onto hi income in case user specified
+                    decimal h = highincomecredit();//bascially plugs in rowval 0 col 1 while holding onto hi income in case user specified
                     step9MctcsoMother.Text = Math.Round(h, 2).ToString("0.00");
-                    decimal hh = h * Convert.ToDecimal(.75);
+                    decimal hh = h * 0.75m;
                     step9McadjtcsoMother.Text = Math.Round(hh, 2).ToString();
                     step9MtInHomeCreditMother.Text = Math.Round(hh, 2).ToString();
                 }
                 double cc = credcap();
-                if (cc != 0) //checks to see if the 80% award caused more tcsoal credits than 0.  IF so then result will be greater or less than 0.
+                if (cc != 0) //checks to see if the 80% award caused more total credits than 0.  IF so then result will be greater or less than 0.
                 {
                     holdit = Convert.ToDecimal(cc);
                     step9MctcsoMother.Text = Math.Round(holdit, 2).ToString("0.00");
-                    holdit = holdit * Convert.ToDecimal(.75);
+                    holdit = holdit * 0.75m;
                     step9McadjtcsoMother.Text = Math.Round(holdit, 2).ToString();
                     step9MtInHomeCreditMother.Text = Math.Round(holdit, 2).ToString();
                 }
@@ -457,22 +361,22 @@ namespace CalroTo
                 step9McadjtcsoMother.Text = "0.00";
                 step9MtInHomeCreditMother.Text = "0.00";
             }
-            if (not > 0)
+            if (dadih > 0)
             {
                 rowval = 0;
                 tempval = 0;
                 findval = 0;
-                findval = medT;
-                step9McInHomeQualChildFather.Text = "# " + not.ToString();
-                if (not > 5)
+                findval = dadgross;
+                step9McInHomeQualChildFather.Text = "# " + dadih.ToString();
+                if (dadih > 5)
                 {
-                    not = 5;
+                    dadih = 5;
                     step9McInHomePlus.Text = "5+ Children";
                 }
                 if (findval != 0)
                 {
-                    findit = "B";
-                    amttemp = "IH";
+                    creditparent = "B";
+                    credittype = "IH";
                     while (tempval != 28250 && tempval < findval)
                     {
                         tempval = Convert.ToDecimal(dt.Rows[rowval][0]);
@@ -480,31 +384,31 @@ namespace CalroTo
                     }
                     rowval = Math.Max(rowval - 1, 0);
                     holdit = 0;
-                    holdit = Convert.ToDecimal(dt.Rows[rowval][not]);
-                    tempfind = not;
+                    holdit = Convert.ToDecimal(dt.Rows[rowval][dadih]);
+                    creditchildren = dadih;
                     step9MctcsoFather.Text = Math.Round(holdit, 2).ToString("0.00");
-                    if(medT < 0)
+                    if(dadgross < 0)
                     {
                         holdit = 0;
                     }
-                    holdit = holdit * Convert.ToDecimal(.75);
+                    holdit = holdit * 0.75m;
                     step9McadjtcsoFather.Text = Math.Round(holdit, 2).ToString();
                     step9MtInHomeCreditFather.Text = Math.Round(holdit, 2).ToString();
                 }
-                if (medT > 28250)
+                if (dadgross > 28250)
                 {
-                    decimal h = hiincome();//bascially plugs in rowval 0 col 1 while holding onto hi income in case user specified
+                    decimal h = highincomecredit();//bascially plugs in rowval 0 col 1 while holding onto hi income in case user specified
                     step9MctcsoFather.Text = Math.Round(h, 2).ToString("0.00");
-                    decimal hh = h * Convert.ToDecimal(.75);
+                    decimal hh = h * 0.75m;
                     step9McadjtcsoFather.Text = Math.Round(hh, 2).ToString();
                     step9MtInHomeCreditFather.Text = Math.Round(hh, 2).ToString();
                 }
                 double cc = credcap();
-                if (cc != 0) //checks to see if the 80% award caused more tcsoal credits than 0.  IF so then result will be greater or less than 0.
+                if (cc != 0) //checks to see if the 80% award caused more total credits than 0.  IF so then result will be greater or less than 0.
                 {
                     holdit = Convert.ToDecimal(cc);
                     step9MctcsoFather.Text = Math.Round(holdit, 2).ToString("0.00");
-                    holdit = holdit * Convert.ToDecimal(.75);
+                    holdit = holdit * 0.75m;
                     step9McadjtcsoFather.Text = Math.Round(holdit, 2).ToString();
                     step9MtInHomeCreditFather.Text = Math.Round(holdit, 2).ToString();
                 }
@@ -516,62 +420,61 @@ namespace CalroTo
                 step9McadjtcsoFather.Text = "0.00";
                 step9MtInHomeCreditFather.Text = "0.00";
             }
-            if (nim > 0)
+            if (momnih > 0)
             {
                 rowval = 0;
                 tempval = 0;
                 findval = 0;
-                findval = medT1;
+                findval = momgross;
 
-                step9McNotInHomeQualChildMother.Text = "# " + nim.ToString();
-                if (nim > 5)
+                step9McNotInHomeQualChildMother.Text = "# " + momnih.ToString();
+                if (momnih > 5)
                 {
                     step9McNotInHomePlus.Text = "5+ Children";
-                    nim = 5;
+                    momnih = 5;
                 }
-                step9McdocMother.Text = dods.ToString("0.00");
+                step9McdocMother.Text = momdocsupport.ToString("0.00");
                 if (findval != 0)
                 {
-                    findit = "A";
-                    amttemp = "NIH";
+                    creditparent = "A";
+                    credittype = "NIH";
                     while (tempval != 28250 && tempval < findval)
                     {
                         tempval = Convert.ToDecimal(dt.Rows[rowval][0]);
                         rowval += 1;
                     }
                     rowval = Math.Max(rowval - 1, 0);
-                    holdit = Convert.ToDecimal(0);
-                    holdit = Convert.ToDecimal(dt.Rows[rowval][nim]);
-                    tempfind = nim;
+                    holdit = 0;
+                    holdit = Convert.ToDecimal(dt.Rows[rowval][momnih]);
+                    creditchildren = momnih;
                     step9McNIHMother.Text = Math.Round(holdit, 2).ToString("0.00");
-                    if(medT1 < 0)
+                    if(momgross < 0)
                     {
                         holdit = 0;
                     }
-                    holdit = holdit * Convert.ToDecimal(.75);
+                    holdit = holdit * 0.75m;
                     step9McAdjNIHMother.Text = Math.Round(holdit, 2).ToString();
                     step9McNihAllowableCreditMother.Text = Math.Round(holdit, 2).ToString("0.00");
                     step9MtNotInHomeCreditMother.Text = Math.Round(holdit, 2).ToString("0.00");
                 }
-                if (medT1 > 28250)
+                if (momgross > 28250)
                 {
-                    decimal h = hiincome();//bascially plugs in rowval 0 col 1 while holding onto hi income in case user specified
+                    decimal h = highincomecredit();//bascially plugs in rowval 0 col 1 while holding onto hi income in case user specified
                     step9McNIHMother.Text = Math.Round(h, 2).ToString("0.00");
-                    decimal hh = h * Convert.ToDecimal(.75);
+                    decimal hh = h * 0.75m;
                     step9McAdjNIHMother.Text = Math.Round(hh, 2).ToString();
                     step9McNihAllowableCreditMother.Text = Math.Round(hh, 2).ToString("0.00");
                     step9MtNotInHomeCreditMother.Text = Math.Round(hh, 2).ToString("0.00");
                 }
                 double cc = credcap();
-                if (cc != 0) //checks to see if the 80% award caused more tcsoal credits than 0.  IF so then result will be greater or less than 0.
+                if (cc != 0) //checks to see if the 80% award caused more total credits than 0.  IF so then result will be greater or less than 0.
                 {
-                    double ddd = cc;
-                    step9McNIHMother.Text = Math.Round(ddd, 2).ToString("0.00");
-                    decimal dddd = Convert.ToDecimal(ddd) * Convert.ToDecimal(.75);
-                    step9McAdjNIHMother.Text = Math.Round(dddd, 2).ToString();
+                    step9McNIHMother.Text = Math.Round(cc, 2).ToString("0.00");
+                    decimal adjusted = Convert.ToDecimal(cc) * 0.75m;
+                    step9McAdjNIHMother.Text = Math.Round(adjusted, 2).ToString();
 
-                    step9McNihAllowableCreditMother.Text = Math.Round(dddd, 2).ToString("0.00");
-                    step9MtNotInHomeCreditMother.Text = Math.Round(dddd, 2).ToString("0.00");
+                    step9McNihAllowableCreditMother.Text = Math.Round(adjusted, 2).ToString("0.00");
+                    step9MtNotInHomeCreditMother.Text = Math.Round(adjusted, 2).ToString("0.00");
 
                 }
 
@@ -585,23 +488,23 @@ namespace CalroTo
                 step9McNihAllowableCreditMother.Text = "0.00";
                 step9MtNotInHomeCreditMother.Text = "0.00";
             }
-            if (nno > 0)
+            if (dadnih > 0)
             {
                 rowval = 0;
                 tempval = 0;
                 findval = 0;
-                findval = medT;
-                step9McNotInHomeQualChildFather.Text = "# " + nno.ToString();
-                if (nno > 5)
+                findval = dadgross;
+                step9McNotInHomeQualChildFather.Text = "# " + dadnih.ToString();
+                if (dadnih > 5)
                 {
                     step9McNotInHomePlus.Text = "5+ Children";
-                    nno = 5;
+                    dadnih = 5;
                 }
-                step9McdocFather.Text = dons.ToString("0.00");
+                step9McdocFather.Text = daddocsupport.ToString("0.00");
                 if (findval != 0)
                 {
-                    findit = "B";
-                    amttemp = "NIH";
+                    creditparent = "B";
+                    credittype = "NIH";
                     while (tempval != 28250 && tempval < findval)
                     {
                         tempval = Convert.ToDecimal(dt.Rows[rowval][0]);
@@ -609,36 +512,36 @@ namespace CalroTo
                     }
                     rowval = Math.Max(rowval - 1, 0);
                     holdit = 0;
-                    holdit = Convert.ToDecimal(dt.Rows[rowval][nno]);
+                    holdit = Convert.ToDecimal(dt.Rows[rowval][dadnih]);
 
-                    step9MtNotInHomeCreditFather.Text = Math.Round(holdit, 2).ToString().ToString();
+                    step9MtNotInHomeCreditFather.Text = Math.Round(holdit, 2).ToString();
 
-                    tempfind = nno;
+                    creditchildren = dadnih;
                     step9McNIHFather.Text = Math.Round(holdit, 2).ToString("0.00");
-                    if(medT < 0)
+                    if(dadgross < 0)
                     {
                         holdit = 0;
                     }
-                    holdit = holdit * Convert.ToDecimal(.75);
+                    holdit = holdit * 0.75m;
                     step9McAdjNIHFather.Text = Math.Round(holdit, 2).ToString();
                     step9McNihAllowableCreditFather.Text = Math.Round(holdit, 2).ToString();
                     step9MtNotInHomeCreditFather.Text = Math.Round(holdit, 2).ToString();
                 }
-                if (medT > 28250)
+                if (dadgross > 28250)
                 {
-                    decimal h = hiincome();//bascially plugs in rowval 0 col 1 while holding onto hi income in case user specified
+                    decimal h = highincomecredit();//bascially plugs in rowval 0 col 1 while holding onto hi income in case user specified
                     step9McNIHFather.Text = Math.Round(h, 2).ToString("0.00");
-                    decimal hh = h * Convert.ToDecimal(.75);
+                    decimal hh = h * 0.75m;
                     step9McAdjNIHFather.Text = Math.Round(hh, 2).ToString();
                     step9McNihAllowableCreditFather.Text = Math.Round(hh, 2).ToString();
                     step9MtNotInHomeCreditFather.Text = Math.Round(hh, 2).ToString();
                 }
                 double cc = credcap();
-                if (cc != 0) //checks to see if the 80% award caused more tcsoal credits than 0.  IF so then result will be greater or less than 0.
+                if (cc != 0) //checks to see if the 80% award caused more total credits than 0.  IF so then result will be greater or less than 0.
                 {
                     holdit = Convert.ToDecimal(cc);
                     step9McNIHFather.Text = Math.Round(holdit, 2).ToString("0.00");
-                    holdit = holdit * Convert.ToDecimal(.75);
+                    holdit = holdit * 0.75m;
                     step9McAdjNIHFather.Text = Math.Round(holdit, 2).ToString();
                     step9McNihAllowableCreditFather.Text = Math.Round(holdit, 2).ToString();
                     step9MtNotInHomeCreditFather.Text = Math.Round(holdit, 2).ToString();

@@ -126,9 +126,9 @@ namespace CalroTo
                 rowval = 0;
                 tempval = 0;
                 findval = 0;
-                findit = "";
-                amttemp = "";
-                tempfind = 0;
+                creditparent = "";
+                credittype = "";
+                creditchildren = 0;
                 shareA = 0;
                 shareB = 0;
                 totalchild = 0;

@@ -103,7 +103,7 @@ namespace CalroTo
         }
 
         private void findbcso() {
-            DataTable equlatx = Schedule();
+            DataTable schedule = Schedule();
             int ctm = momchild;
             int ctf = dadchild;
             if (ctm > 5) {
@@ -134,11 +134,11 @@ namespace CalroTo
                     tempval = 0;
                     findval = Convert.ToDecimal(step9MtCombGrossIncome.Text);
                     while (tempval != 28250 && (tempval < findval)) {
-                        tempval = Convert.ToDecimal(equlatx.Rows[rowval][0]);
+                        tempval = Convert.ToDecimal(schedule.Rows[rowval][0]);
                         rowval = rowval + 1;
                     }//while loop
                     rowval = rowval - 1;
-                    holdit = Convert.ToDecimal(equlatx.Rows[rowval][newct]);
+                    holdit = Convert.ToDecimal(schedule.Rows[rowval][newct]);
                     if (step9MtMotherPrp.Text == "X") {
                         step9MtbcsoMother.Text = holdit.ToString();
                         step9MtbcsoMother.Text = Math.Round(Convert.ToDecimal(step9MtbcsoMother.Text), 2).ToString();
@@ -181,11 +181,11 @@ namespace CalroTo
                     holdit = 0;
                     findval = Convert.ToDecimal(step9MtCombGrossIncome.Text);
                     while (tempval != 28250 && (tempval < findval)) {
-                        tempval = Convert.ToDecimal(equlatx.Rows[rowval][0]);
+                        tempval = Convert.ToDecimal(schedule.Rows[rowval][0]);
                         rowval = rowval + 1;
                     }//while loop
                     rowval = rowval - 1;
-                    holdit = Convert.ToDecimal(equlatx.Rows[rowval][ctmxx]);
+                    holdit = Convert.ToDecimal(schedule.Rows[rowval][ctmxx]);
                     step9MtbcsoFather.Text = holdit.ToString();
                     if (Convert.ToDecimal(step9MtCombGrossIncome.Text) > 28250) {
                         step9MtbcsoFather.Text = highincome(ctmxx, findval).ToString();
@@ -196,11 +196,11 @@ namespace CalroTo
                     holdit = 0;
                     findval = Convert.ToDecimal(step9MtCombGrossIncome.Text);
                     while (tempval != 28250 && (tempval < findval)) {
-                        tempval = Convert.ToDecimal(equlatx.Rows[rowval][0]);
+                        tempval = Convert.ToDecimal(schedule.Rows[rowval][0]);
                         rowval = rowval + 1;
                     }//while loop
                     rowval = rowval - 1;
-                    holdit = Convert.ToDecimal(equlatx.Rows[rowval][ctfxx]);
+                    holdit = Convert.ToDecimal(schedule.Rows[rowval][ctfxx]);
                     step9MtbcsoMother.Text = holdit.ToString();
                     if (Convert.ToDecimal(step9MtCombGrossIncome.Text) > 28250) {
                         step9MtbcsoMother.Text = highincome(ctfxx, findval).ToString();
@@ -208,7 +208,7 @@ namespace CalroTo
                 }
             }
             stansplit();
-        }//findbsco 
+        }//findbcso 
 
         private void stansplit() {
             decimal bcsomotherx = Convert.ToDecimal(step9MtbcsoMother.Text);

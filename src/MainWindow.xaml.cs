@@ -14,9 +14,9 @@ namespace CalroTo
         public int rowval { get; set; }
         public decimal tempval { get; set; }
         public decimal findval { get; set; }
-        public string findit { get; set; }
-        public string amttemp { get; set; }
-        public int tempfind { get; set; }
+        public string creditparent { get; set; }
+        public string credittype { get; set; }
+        public int creditchildren { get; set; }
         public int totalchild { get; set; }
         public int momchild { get; set; }
         public int dadchild { get; set; }
