@@ -35,21 +35,21 @@ namespace CalroTo
             {
                 dadavgd = Convert.ToDecimal(step9MtFatherAvgDays.Text);
             }
-            if (step9MtMotherPrp.Text == "X" || (momavgd > (Convert.ToDecimal(68)) && momavgd < (Convert.ToDecimal(92))) || (momptai == (Convert.ToDecimal(0))))
+            if (step9MtMotherPrp.Text == "X" || (momavgd > 68 && momavgd < 92) || (momptai == 0))
             {
-                step9MtMotherAvgDays.Text = ("N/A");
+                step9MtMotherAvgDays.Text = "N/A";
             }
-            if (step9MtFatherPrp.Text == "X" || (dadavgd > (Convert.ToDecimal(68)) && dadavgd < (Convert.ToDecimal(92))) || (dadptai == (Convert.ToDecimal(0))))
+            if (step9MtFatherPrp.Text == "X" || (dadavgd > 68 && dadavgd < 92) || (dadptai == 0))
             {
-                step9MtFatherAvgDays.Text = ("N/A");
+                step9MtFatherAvgDays.Text = "N/A";
             }
-            if (step9MtMotherPrp.Text == "X" || (momptai == (Convert.ToDecimal(0))))
+            if (step9MtMotherPrp.Text == "X" || (momptai == 0))
             {
-                step9MtPtaMother.Text = ("N/A");
+                step9MtPtaMother.Text = "N/A";
             }
-            if (step9MtFatherPrp.Text == "X" || (dadptai == (Convert.ToDecimal(0))))
+            if (step9MtFatherPrp.Text == "X" || (dadptai == 0))
             {
-                step9MtPtaFather.Text = ("N/A");
+                step9MtPtaFather.Text = "N/A";
             }
 
             // below only used to change rounding
@@ -92,7 +92,7 @@ namespace CalroTo
             step9MtFinalcsoMother.Text = Math.Round(Convert.ToDecimal(step9MtFinalcsoMother.Text), 2, MidpointRounding.AwayFromZero).ToString("0.00");
             step9MtFinalcsoFather.Text = Math.Round(Convert.ToDecimal(step9MtFinalcsoFather.Text), 2, MidpointRounding.AwayFromZero).ToString("0.00");
 
-            fillsummary(Convert.ToDecimal(totalchild), momequal, dadequal, momavgd, dadavgd);
+            fillsummary(totalchild, momequal, dadequal, momavgd, dadavgd);
         }
 
         private void fillsummary(decimal totalchild,decimal momequal,decimal dadequal,decimal daysA,decimal daysB)
@@ -104,7 +104,7 @@ namespace CalroTo
             string now = DateTime.Now.ToString("MM/dd/yyyy");
             step9MsSumDate.Text = now;
             step9MsNumOfChildren.Text = totalchild.ToString();   
-            decimal tester = momequal + (decimal)dadchild;
+            decimal tester = momequal + dadchild;
             step9MsParentType.Text = "ST  -  STANDARD PARENTING";                      
             if (momequal == 0 && dadequal == 0 && momchild > 0 && dadchild > 0 && step9MtCareTakerPrp.Text != "X")
             {
@@ -126,17 +126,17 @@ namespace CalroTo
                 step9MsChildCare.Text = "B";
             }
 
-            if (daysA != Convert.ToDecimal(182.5))
+            if (daysA != 182.5m)
             {
-                step9MsSumDaysMother.Text = Math.Round(Convert.ToDecimal(daysA), 0).ToString();    
+                step9MsSumDaysMother.Text = Math.Round(daysA, 0).ToString();    
             }
             else
             {
                 step9MsSumDaysMother.Text = daysA.ToString();
             }
-            if (daysB != Convert.ToDecimal(182.5))
+            if (daysB != 182.5m)
             {
-                step9MsSumDaysFather.Text = Math.Round(Convert.ToDecimal(daysB), 0).ToString();
+                step9MsSumDaysFather.Text = Math.Round(daysB, 0).ToString();
             }
             else
             {
@@ -144,8 +144,6 @@ namespace CalroTo
             }
             step9MsSubTotalMother.Text = Math.Round(Convert.ToDecimal(step9MtMotherSubtotal.Text),2).ToString();
             step9MsSubTotalFather.Text = Math.Round(Convert.ToDecimal(step9MtFatherSubtotal.Text),2).ToString();
-            step9MsCreditMother.Text = Math.Round(Convert.ToDecimal(0),2).ToString();
-            step9MsCreditFather.Text = Math.Round(Convert.ToDecimal(0),2).ToString();
             step9MsCreditMother.Text = Math.Round(decimal.Add(Convert.ToDecimal(step9MtInHomeCreditMother.Text), Convert.ToDecimal(step9MtNotInHomeCreditMother.Text)), 2).ToString();
             step9MsCreditFather.Text = Math.Round(decimal.Add(Convert.ToDecimal(step9MtInHomeCreditFather.Text), Convert.ToDecimal(step9MtNotInHomeCreditFather.Text)), 2).ToString();
             step9MsHiMother.Text = Math.Round(Convert.ToDecimal(step6HealthInsuMother.Text), 2).ToString("0.00");
@@ -200,17 +198,17 @@ namespace CalroTo
 
                     if (step9MtDevFather.Text != "0.00" && step9MtDevFather.Text != "0")
                     {
-                        tempval = Convert.ToDecimal(step9MsDev.Text) / Convert.ToDecimal(Math.Round(Convert.ToDecimal(step9MtDevFather.Text), 2)); ;
-                        step9MsDev.Text = String.Format("{0}/{1}", Convert.ToDecimal(step9MsDev.Text), Math.Round(Convert.ToDecimal(step9MtDevFather.Text), 2)); ;
+                        tempval = Convert.ToDecimal(step9MsDev.Text) / Math.Round(Convert.ToDecimal(step9MtDevFather.Text), 2);
+                        step9MsDev.Text = String.Format("{0}/{1}", Convert.ToDecimal(step9MsDev.Text), Math.Round(Convert.ToDecimal(step9MtDevFather.Text), 2));
                     }
                     if (step9MtFatherBenefit.Text != "0.00" && step9MtFatherBenefit.Text != "0")
                     {
-                        tempval = Convert.ToDecimal(step9MsSsa.Text) / Convert.ToDecimal(Math.Round(Convert.ToDecimal(step9MtFatherBenefit.Text), 2)); 
+                        tempval = Convert.ToDecimal(step9MsSsa.Text) / Math.Round(Convert.ToDecimal(step9MtFatherBenefit.Text), 2); 
                         step9MsSsa.Text = String.Format("{0}/{1}", Convert.ToDecimal(step9MsSsa.Text),Math.Round(Convert.ToDecimal(step9MtFatherBenefit.Text), 2));   
                     }
                     if (step9MtFcsoFather.Text != "0.00" && step9MtFcsoFather.Text != "0")
                     {
-                        tempval = Convert.ToDecimal(step9MsFcso.Text) / Convert.ToDecimal(Math.Round(Convert.ToDecimal(step9MtFcsoFather.Text), 2)); 
+                        tempval = Convert.ToDecimal(step9MsFcso.Text) / Math.Round(Convert.ToDecimal(step9MtFcsoFather.Text), 2); 
                         step9MsFcso.Text = String.Format("{0}/{1}", Convert.ToDecimal(step9MsFcso.Text), Math.Round(Convert.ToDecimal(step9MtFcsoFather.Text), 2));  
                     }
                 }
@@ -661,7 +659,7 @@ namespace CalroTo
 
         private decimal highincome(int colval, decimal findval)
         {
-            decimal tounitsraod = findval - 28250; 
+            decimal abovetop = findval - 28250; 
             double percent = 0;
             double flatrate = 0;
             if (colval == 1)
@@ -689,7 +687,7 @@ namespace CalroTo
                 percent = 0.0866;
                 flatrate = 3624;
             }
-            decimal calcpercent = decimal.Multiply(tounitsraod,(decimal)percent);
+            decimal calcpercent = decimal.Multiply(abovetop,(decimal)percent);
             decimal cprplusrate = decimal.Add(calcpercent, (decimal)flatrate);
             decimal cprplusrateround = Math.Round(cprplusrate, 2);
             return cprplusrateround;
