@@ -15,12 +15,12 @@ namespace CalroTo
             DataTable scheduleTable = new DataTable();
             
             // create table
-            scheduleTable.Columns.Add(); // Base Amount
-            scheduleTable.Columns.Add(); // Single
-            scheduleTable.Columns.Add(); // Head of Household
-            scheduleTable.Columns.Add(); // Married
-            scheduleTable.Columns.Add(); // Married Sep
-            scheduleTable.Columns.Add(); // Widow(er)
+            scheduleTable.Columns.Add(); // Monthly income
+            scheduleTable.Columns.Add(); // One child
+            scheduleTable.Columns.Add(); // Two children
+            scheduleTable.Columns.Add(); // Three children
+            scheduleTable.Columns.Add(); // Four children
+            scheduleTable.Columns.Add(); // Five children
 
             scheduleTable.Rows.Add(new object[] { "150.00", "100", "100", "100", "100", "100" });
             scheduleTable.Rows.Add(new object[] { "200.00", "100", "100", "100", "100", "100" });
