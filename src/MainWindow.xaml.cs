@@ -302,7 +302,7 @@ namespace CalroTo
                     HelpWindow5.Text = "All documented monthly support amounts must be numeric values...also, no commas please...";
                 }
 
-            if (mother.Text == "" && step5Mdms.Text != "0.00" || father.Text == "" && step5Fdms.Text != "0.00")
+            if (mother.Text == "" && toNumber(step5Mdms.Text) != 0 || father.Text == "" && toNumber(step5Fdms.Text) != 0)
             {
                 HelpWindow5.Text = "Please only enter documented support amounts for parents listed in Step 1...";
             }
@@ -370,8 +370,8 @@ namespace CalroTo
         }
         private bool validateInteger(string text)
         {
-            decimal aa;
-            if (Decimal.TryParse(text, out aa))
+            long aa;
+            if (Int64.TryParse(text, out aa))
             {
                 return true;
             }
